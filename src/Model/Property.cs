@@ -154,7 +154,11 @@ namespace RaltaRia.Model
         public bool isFiltered(bool isSales)
         {
             var result = false;
-
+            // With sales shown, a property is filtered out when none of its sale dates lies in the
+            // Sale Date range, both ends included; getSaleDate is null for an unsold property.
+            var saleDates = getSaleDate();
+            if (isSales && (saleDates == null || !saleDates.Any(d => d >= Filters.SaleDateMin && d <= Filters.SaleDateMax)))
+                result = true;
             return result;
         }
     }

@@ -164,9 +164,7 @@ namespace RaltaRia.Views
 
         private void btn3Year_SaleDate_Click(object sender, RoutedEventArgs e)
         {
-            // The 3, 5 and 10 year ranges count back from startSales, not from endSales like the
-            // shorter ranges.
-            DateTime newDate = Config.startSales;
+            DateTime newDate = Config.endSales;
             newDate = newDate.AddYears(-3);
             Filters.SaleDateMin = newDate.AddDays((double)1);
             Filters.SaleDateMax = Config.endSales;
@@ -176,7 +174,7 @@ namespace RaltaRia.Views
 
         private void btn5Year_SaleDate_Click(object sender, RoutedEventArgs e)
         {
-            DateTime newDate = Config.startSales;
+            DateTime newDate = Config.endSales;
             newDate = newDate.AddYears(-5);
             Filters.SaleDateMin = newDate.AddDays((double)1);
             Filters.SaleDateMax = Config.endSales;
@@ -186,7 +184,7 @@ namespace RaltaRia.Views
 
         private void btn10Year_SaleDate_Click(object sender, RoutedEventArgs e)
         {
-            DateTime newDate = Config.startSales;
+            DateTime newDate = Config.endSales;
             newDate = newDate.AddYears(-10);
             Filters.SaleDateMin = newDate.AddDays((double)1);
             Filters.SaleDateMax = Config.endSales;
