@@ -98,7 +98,22 @@ namespace RaltaRia.Model
         //calculate coefficient of variation
         public static decimal COV<T>(List<T> valueList, T median)
         {
-            return 0.00M;
+            decimal medianValue = decimal.Parse(median.ToString());
+            // A zero median returns 0 instead of dividing by zero, as in COD.
+            if (medianValue == decimal.Zero)
+                return 0.0M;
+
+            List<decimal> squareList = new List<decimal>();
+            foreach (var valueAnyType in valueList)
+            {
+                decimal deviation = decimal.Parse(valueAnyType.ToString()) - medianValue;
+                squareList.Add(deviation * deviation);
+            }
+
+            // Root mean square deviation as a percent of the median: values 0.9, 1.0 and 1.2 with
+            // median 1.0 give squares 0.01, 0 and 0.04, a root of 0.1291 and a COV of 12.91.
+            var rootMeanSquare = (decimal)Math.Sqrt((double)squareList.Average());
+            return (rootMeanSquare / medianValue)*100.00M;
         }
     }
 }
