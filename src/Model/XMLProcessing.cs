@@ -164,10 +164,13 @@ namespace RaltaRia.Model
                         tempSale.salePrice = decimal.Parse(currentSale.Attribute("SalePrice").Value.ToString());
                         // The ratios use the assessed values already parsed above, so they are
                         // meaningful only if those attributes were present: an assessed value of
-                        // 180000 over a price of 200000 gives 0.9. A SalePrice of 0 makes the
-                        // decimal division throw.
-                        tempSale.currentASR = (decimal)tempProperty.assessedValue / decimal.Parse(currentSale.Attribute("SalePrice").Value.ToString());
-                        tempSale.previousASR = (decimal)tempProperty.prevAssessedValue / decimal.Parse(currentSale.Attribute("SalePrice").Value.ToString());
+                        // 180000 over a price of 200000 gives 0.9. A SalePrice of 0 leaves both
+                        // ratios at 0.
+                        if (tempSale.salePrice != 0)
+                        {
+                            tempSale.currentASR = (decimal)tempProperty.assessedValue / decimal.Parse(currentSale.Attribute("SalePrice").Value.ToString());
+                            tempSale.previousASR = (decimal)tempProperty.prevAssessedValue / decimal.Parse(currentSale.Attribute("SalePrice").Value.ToString());
+                        }
                     }
 
                     if (currentSale.Attribute("Grantor") != null)
