@@ -39,10 +39,15 @@ namespace RaltaRia.ViewModels
         }
 
         /// <summary>
-        /// Navigation happens here even if the parse threw, since e.Error is not checked.
+        /// If the parse threw, the page shows the error and stays; otherwise the dashboard opens.
         /// </summary>
         private void worker_Complete(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                parent.tbxLoading.Text = "Loading Town Data Failed: " + e.Error.Message;
+                return;
+            }
             parent.mainWindow.DoneLoading();
         }
     }
