@@ -84,7 +84,7 @@ namespace RaltaRia.Model
             // The worker must be started with this tuple as its argument; any other type makes the
             // cast throw.
             var args = (Tuple<MainWindow, LoadingViewModel>)doWorkEventArgs.Argument;
-            var @global = args.Item1;
+            var global = args.Item1;
             var loadingVM = args.Item2;
             // Counted first so progress can be reported as a percentage. With no Property elements
             // the loop never runs and nothing is divided by zero.
@@ -168,8 +168,8 @@ namespace RaltaRia.Model
                         // ratios at 0.
                         if (tempSale.salePrice != 0)
                         {
-                            tempSale.currentASR = (decimal)tempProperty.assessedValue / decimal.Parse(currentSale.Attribute("SalePrice").Value.ToString());
-                            tempSale.previousASR = (decimal)tempProperty.prevAssessedValue / decimal.Parse(currentSale.Attribute("SalePrice").Value.ToString());
+                            tempSale.currentASR = tempProperty.assessedValue / decimal.Parse(currentSale.Attribute("SalePrice").Value.ToString());
+                            tempSale.previousASR = tempProperty.prevAssessedValue / decimal.Parse(currentSale.Attribute("SalePrice").Value.ToString());
                         }
                     }
 
@@ -181,7 +181,7 @@ namespace RaltaRia.Model
                     tempProperty.sales.Add(tempSale);
 
                 }
-                @global.properties.Add(tempProperty);
+                global.properties.Add(tempProperty);
                 // Integer percent from the 1-based count: with 200 properties the first reports 0
                 // and the last reports 100. The worker must have progress reporting enabled for
                 // ReportProgress to succeed.

@@ -21,7 +21,7 @@ namespace RaltaRia.Model
         {
             // Year strings come from getPrimaryBuildingYearBuilt, so properties without buildings
             // form a "" group; with isSales set, only properties passing hasSale count.
-            distinctYearBuilts = @global.properties.Where(property => isSales ? property.hasSale() : true).Select(property => property.getPrimaryBuildingYearBuilt()).ToList().Distinct().ToList();
+            distinctYearBuilts = global.properties.Where(property => isSales ? property.hasSale() : true).Select(property => property.getPrimaryBuildingYearBuilt()).ToList().Distinct().ToList();
             distinctYearBuilts.Sort();
             distinctYearBuilts.ForEach(YearBuilt =>
             {
@@ -35,7 +35,7 @@ namespace RaltaRia.Model
         {
             // Matches by exact string equality with the row's grouper, so it must use the same
             // year string that FillGroupRows produced.
-            return @global.properties.Where(property => ((isSales ? property.hasSale() : true) && ((property.getPrimaryBuildingYearBuilt() == theRow.grouper) && !property.isFiltered(isSales)))).ToList();
+            return global.properties.Where(property => ((isSales ? property.hasSale() : true) && ((property.getPrimaryBuildingYearBuilt() == theRow.grouper) && !property.isFiltered(isSales)))).ToList();
         }
     }
 }

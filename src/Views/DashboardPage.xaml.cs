@@ -89,7 +89,7 @@ namespace RaltaRia.Views
 
         private void btnPrint_Click(object sender, RoutedEventArgs e)
         {
-            var dpi = (double)96;
+            var dpi = 96.0;
             var mode = ScaleMode.PageWidth;
 
             PrintDialog printDialog = new PrintDialog();
@@ -125,7 +125,7 @@ namespace RaltaRia.Views
             // Adding one day keeps the range from counting both ends, e.g. endSales 2021-06-30
             // gives 2020-12-31 minus nothing: 6 months back is 2020-12-30, plus a day is
             // 2020-12-31.
-            Filters.SaleDateMin = newDate.AddDays((double)1);
+            Filters.SaleDateMin = newDate.AddDays(1);
             Filters.SaleDateMax = Config.endSales;
 
             ChangeChart();
@@ -135,7 +135,7 @@ namespace RaltaRia.Views
         {
             DateTime newDate = Config.endSales;
             newDate = newDate.AddYears(-1);
-            Filters.SaleDateMin = newDate.AddDays((double)1);
+            Filters.SaleDateMin = newDate.AddDays(1);
             Filters.SaleDateMax = Config.endSales;
 
             ChangeChart();
@@ -146,7 +146,7 @@ namespace RaltaRia.Views
             DateTime newDate = Config.endSales;
             newDate = newDate.AddYears(-1);
             newDate = newDate.AddMonths(-6);
-            Filters.SaleDateMin = newDate.AddDays((double)1);
+            Filters.SaleDateMin = newDate.AddDays(1);
             Filters.SaleDateMax = Config.endSales;
 
             ChangeChart();
@@ -166,7 +166,7 @@ namespace RaltaRia.Views
         {
             DateTime newDate = Config.endSales;
             newDate = newDate.AddYears(-3);
-            Filters.SaleDateMin = newDate.AddDays((double)1);
+            Filters.SaleDateMin = newDate.AddDays(1);
             Filters.SaleDateMax = Config.endSales;
 
             ChangeChart();
@@ -176,7 +176,7 @@ namespace RaltaRia.Views
         {
             DateTime newDate = Config.endSales;
             newDate = newDate.AddYears(-5);
-            Filters.SaleDateMin = newDate.AddDays((double)1);
+            Filters.SaleDateMin = newDate.AddDays(1);
             Filters.SaleDateMax = Config.endSales;
 
             ChangeChart();
@@ -186,7 +186,7 @@ namespace RaltaRia.Views
         {
             DateTime newDate = Config.endSales;
             newDate = newDate.AddYears(-10);
-            Filters.SaleDateMin = newDate.AddDays((double)1);
+            Filters.SaleDateMin = newDate.AddDays(1);
             Filters.SaleDateMax = Config.endSales;
 
             ChangeChart();
