@@ -27,17 +27,17 @@ namespace RaltaRia.Model
             {
                 valueList.Sort();
                 int N = valueList.Count;
-                decimal five = 0.5M;
+                decimal half = 0.5M;
                 // This is the 1-based position (N+1)/2. N=4 gives 2.5, so index1=2 and f=0.5, and
                 // the median interpolates between valueList[1] and valueList[2]. N=5 gives 3.0, so
                 // f=0 and mid is valueList[2].
-                decimal NPlusFiveOverTen = (N * five) + five;
+                decimal medianPosition = (N * half) + half;
                 // Half of 1.96·√N, rounded. N=4 gives 1.96·2/2=1.96, which rounds to 2, so low is
                 // index 0 and high is clamped to index 3.
                 int twoSigma = int.Parse(Math.Round(1.96 * Math.Sqrt(N) / 2).ToString());
 
-                int index1 = int.Parse(Math.Floor(NPlusFiveOverTen).ToString());
-                decimal f = NPlusFiveOverTen - index1; //fractional part of NPlusFiveOverTen;
+                int index1 = int.Parse(Math.Floor(medianPosition).ToString());
+                decimal f = medianPosition - index1; //fractional part of medianPosition;
 
                 int lowIndex = Math.Max(index1 - twoSigma, 0); //index of element below median within two standard deviations of the median
                 int highIndex = Math.Min(index1 + twoSigma, N - 1); //index of element above median within two standard deviations of the median
@@ -53,8 +53,7 @@ namespace RaltaRia.Model
                 else
                     mid = (T)tc.ConvertFrom((decimal.Parse(valueList[index1 - 1].ToString()) + f * (decimal.Parse(valueList[index1].ToString()) - decimal.Parse(valueList[index1 - 1].ToString()))).ToString());
                 var high = (T)tc.ConvertFrom(valueList[highIndex].ToString());
-                var median3 = new Tuple<T, T, T>(low, mid, high);
-                return median3;
+                return new Tuple<T, T, T>(low, mid, high);
             }
 
         }
