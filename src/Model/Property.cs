@@ -120,7 +120,7 @@ namespace RaltaRia.Model
             return sales.Select(s => s.salePrice);
         }
 
-        public IEnumerable<DateTime> getSaleDate()
+        public IEnumerable<DateTime> getSaleDates()
         {
             if (!hasSale())
                 return null;
@@ -155,8 +155,8 @@ namespace RaltaRia.Model
         {
             var result = false;
             // With sales shown, a property is filtered out when none of its sale dates lies in the
-            // Sale Date range, both ends included; getSaleDate is null for an unsold property.
-            var saleDates = getSaleDate();
+            // Sale Date range, both ends included; getSaleDates is null for an unsold property.
+            var saleDates = getSaleDates();
             if (isSales && (saleDates == null || !saleDates.Any(d => d >= Filters.SaleDateMin && d <= Filters.SaleDateMax)))
                 result = true;
             return result;

@@ -69,10 +69,10 @@ namespace RaltaRia.Model
         /// Takes a file path, not text to hash. Each digest byte becomes two uppercase hex digits,
         /// giving 128 characters for SHA-512.
         /// </summary>
-        public static string GetHashString(string inputString)
+        public static string GetHashString(string filename)
         {
             StringBuilder sb = new StringBuilder();
-            foreach (byte b in GetHashSha512(inputString))
+            foreach (byte b in GetHashSha512(filename))
                 sb.Append(b.ToString("X2"));
 
             return sb.ToString();

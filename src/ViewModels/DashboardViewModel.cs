@@ -5,11 +5,11 @@ namespace RaltaRia.ViewModels
 {
     class DashboardViewModel
     {
-        YearBuiltChart yearBuilt;
+        YearBuiltChart yearBuiltChart;
 
         public DashboardViewModel(MainWindow global)
         {
-            yearBuilt = new YearBuiltChart(global);
+            yearBuiltChart = new YearBuiltChart(global);
         }
 
         /// <summary>
@@ -21,11 +21,11 @@ namespace RaltaRia.ViewModels
             switch (tableName)
             {
                 case "Year Built":
-                    yearBuilt.FillChart(true);
-                    yearBuilt.FillDataGrid(sCR);
+                    yearBuiltChart.FillChart(true);
+                    yearBuiltChart.FillDataGrid(sCR);
                     return;
                 default:
-                    yearBuilt.FillChart(true);
+                    yearBuiltChart.FillChart(true);
                     return;
             }
         }
