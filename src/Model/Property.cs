@@ -39,9 +39,7 @@ namespace RaltaRia.Model
                     buildingType = buildings[0].buildingTypeDescription;
                 return buildingType;
             }
-            set {
-                ;
-            } 
+            set { }
         }
 
         public string getPrimaryBuildingComplex()
@@ -138,9 +136,7 @@ namespace RaltaRia.Model
                 // sales list only when enumerated.
                 return sales.Select(s => s.currentASR);
             }
-            set {
-                ;
-            } 
+            set { }
         }
 
         public IEnumerable<decimal> getPreviousASRs()
