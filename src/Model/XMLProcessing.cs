@@ -168,8 +168,8 @@ namespace RaltaRia.Model
                         // ratios at 0.
                         if (tempSale.salePrice != 0)
                         {
-                            tempSale.currentASR = tempProperty.assessedValue / decimal.Parse(currentSale.Attribute("SalePrice").Value.ToString());
-                            tempSale.previousASR = tempProperty.prevAssessedValue / decimal.Parse(currentSale.Attribute("SalePrice").Value.ToString());
+                            tempSale.currentASR = tempProperty.assessedValue / tempSale.salePrice;
+                            tempSale.previousASR = tempProperty.prevAssessedValue / tempSale.salePrice;
                         }
                     }
 
